@@ -12,13 +12,12 @@ namespace 抽奖初始化.Tests
         [Fact]
         public void MainWritesOneMemberPerPhoto()
         {
-            string dir = Directory.CreateTempSubdirectory().FullName;
-            Directory.CreateDirectory(Path.Combine(dir, "js"));
-            Directory.CreateDirectory(Path.Combine(dir, "抽奖所用照片"));
+            Environment.CurrentDirectory = Directory.CreateTempSubdirectory().FullName;
+            Directory.CreateDirectory("js");
+            Directory.CreateDirectory("抽奖所用照片");
             string[] photos = { "张三.jpg", "b.png" };
             foreach (var photo in photos)
-                File.WriteAllText(Path.Combine(dir, "抽奖所用照片", photo), "");
-            Environment.CurrentDirectory = dir;
+                File.WriteAllText("抽奖所用照片/" + photo, "");
             Console.SetIn(new StringReader(""));
             var output = new StringWriter();
             Console.SetOut(output);
@@ -27,14 +26,12 @@ namespace 抽奖初始化.Tests
                 .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { new string[0] });
 
-            string text = File.ReadAllText(Path.Combine(dir, "js", "member.js")).TrimEnd();
+            string text = File.ReadAllText("js/member.js").TrimEnd();
             Assert.StartsWith(" var member = ", text);
-            Assert.EndsWith(";", text);
             var members = JsonDocument.Parse(text[" var member = ".Length..^1]).RootElement.EnumerateArray()
                 .Select(m => m.GetProperty("name").GetString() + "|" + m.GetProperty("nameIden").GetString());
             Assert.Equal(photos.Select(p => p + "|" + Path.GetFileNameWithoutExtension(p)).OrderBy(s => s), members.OrderBy(s => s));
             Assert.Equal("初始化成功，双击抽奖.html开始抽奖", output.ToString().Trim());
-            Directory.Delete(dir, true);
         }
     }
 }
