@@ -41,7 +41,7 @@ namespace 抽奖初始化
             // it the file may stay empty.
             sw.Dispose();
             Console.WriteLine("初始化成功，双击抽奖.html开始抽奖");
-            // Keeps the console open until a key is pressed.
+            // Keeps the console open until Enter is pressed.
             Console.Read();
         }
     }
